@@ -96,7 +96,7 @@ namespace ARandomNumberGenerator
 
         private double ErrorFunctionElement(double x, int n)
         {
-            double e = 2 / Math.PI * Math.Pow(-1, n) * Math.Pow(x, 2 * n + 1) / (Factorial(n) * (2 * n + 1));
+            double e = 2 / Math.Sqrt(Math.PI) * Math.Pow(-1, n) * Math.Pow(x, 2 * n + 1) / (Factorial(n) * (2 * n + 1));
             return e;
         }
 
