@@ -28,6 +28,12 @@ public class RaceSimulatorTests
 		return null;
 	}
 
+	static void Fill(Control form, int id, string win, string place)
+	{
+		Box(form, id, 1).Text = win;
+		Box(form, id, 2).Text = place;
+	}
+
 	[Fact]
 	public void StartOpensTheWindowWithItsRows()
 	{
@@ -44,19 +50,30 @@ public class RaceSimulatorTests
 		}
 		Assert.NotNull(form);
 
+		// Read on the form's thread and close before asserting, so a failure cannot leave the
+		// message loop running.
+		string title = null, notes = null, copyright = null;
+		int rows = 0;
 		form.Invoke((MethodInvoker)delegate
 		{
-			Assert.Equal("A Racing Risk Analyst Version " + program.GetName().Version, form.Text);
+			title = form.Text;
 			for (int id = 1; id <= 24; id++)
 			{
-				Assert.NotNull(Box(form, id, 1));
-				Assert.NotNull(Box(form, id, 2));
+				if (Box(form, id, 1) != null && Box(form, id, 2) != null)
+				{
+					rows++;
+				}
 			}
-			Assert.NotEmpty(Find<TextBox>(form, "textBoxNotes").Text);
-			Assert.NotEmpty(Find<TextBox>(form, "textBoxCopyright").Text);
+			notes = Find<TextBox>(form, "textBoxNotes").Text;
+			copyright = Find<TextBox>(form, "textBoxCopyright").Text;
 			form.Close();
 		});
 		Assert.True(thread.Join(10000));
+
+		Assert.Equal("A Racing Risk Analyst Version " + program.GetName().Version, title);
+		Assert.Equal(24, rows);
+		Assert.NotEmpty(notes);
+		Assert.NotEmpty(copyright);
 	}
 
 	[Fact]
@@ -65,12 +82,10 @@ public class RaceSimulatorTests
 		using (RaceSimulator form = new RaceSimulator())
 		{
 			form.Show();
-			string[,] rates = { { "1", "2.5", "1.2" }, { "2", "4", "1.6" }, { "3", "6", "2" }, { "5", "10", "3" } };
-			for (int i = 0; i < rates.GetLength(0); i++)
-			{
-				Box(form, int.Parse(rates[i, 0]), 1).Text = rates[i, 1];
-				Box(form, int.Parse(rates[i, 0]), 2).Text = rates[i, 2];
-			}
+			Fill(form, 1, "2.5", "1.2");
+			Fill(form, 2, "4", "1.6");
+			Fill(form, 3, "6", "2");
+			Fill(form, 5, "10", "3");
 			Find<TextBox>(form, "textBoxSampleRaceNumber").Text = "2000";
 
 			Find<Button>(form, "buttonGo").PerformClick();
@@ -98,8 +113,7 @@ public class RaceSimulatorTests
 			form.Show();
 			for (int id = 1; id <= 24; id++)
 			{
-				Box(form, id, 1).Text = "3";
-				Box(form, id, 2).Text = "1.5";
+				Fill(form, id, "3", "1.5");
 			}
 			Find<TextBox>(form, "textBoxOutput").Text = "output";
 
