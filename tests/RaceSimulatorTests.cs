@@ -106,6 +106,26 @@ public class RaceSimulatorTests
 	}
 
 	[Fact]
+	public void GoStarsNoBetThatOnlyReturnsTheStake()
+	{
+		using (RaceSimulator form = new RaceSimulator())
+		{
+			form.Show();
+			for (int id = 1; id <= 4; id++)
+			{
+				Fill(form, id, "4", "1.2");
+			}
+			Find<TextBox>(form, "textBoxSampleRaceNumber").Text = "2000";
+
+			Find<Button>(form, "buttonGo").PerformClick();
+
+			string output = Find<TextBox>(form, "textBoxOutput").Text;
+			Assert.Equal(4, output.Split(new string[] { "%\tS:\t0\t" }, System.StringSplitOptions.None).Length - 1);
+			Assert.DoesNotContain("*", output);
+		}
+	}
+
+	[Fact]
 	public void ClearEmptiesTheForm()
 	{
 		using (RaceSimulator form = new RaceSimulator())

@@ -110,8 +110,9 @@ public partial class RaceSimulator : Form
 				double E0 = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabiltiyForFirstPlace - 1 * (1 - horse.ProbabiltiyForFirstPlace),
 					4);
 
-				// S = rate*P - (1-P). For rate 4 and P 0.25 this gives 1 - 0.75 = 0.25.
-				double S = Math.Round(horse.PaybackRateForWin * horse.ProbabilityForFirstPlace0  - 1 * (1 - horse.ProbabilityForFirstPlace0),
+				// S = (rate-1)*P - (1-P), the rate paying back the stake. For rate 4 and P 0.25 this
+				// gives 0.75 - 0.75 = 0.
+				double S = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace0  - 1 * (1 - horse.ProbabilityForFirstPlace0),
 					4);
 
 				P0 *= 100;
@@ -165,7 +166,7 @@ public partial class RaceSimulator : Form
 				double E = Math.Round((horse.PaybackRateForPlace - 1) * P - 1 * (1 - P),
 					4);
 
-				double S = Math.Round(horse.PaybackRateForPlace * P - 1 * (1 - P),
+				double S = Math.Round((horse.PaybackRateForPlace - 1) * P - 1 * (1 - P),
 					4);
 
 				P *= 100;
