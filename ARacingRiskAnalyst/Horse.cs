@@ -14,18 +14,18 @@ public class Horse
 	/// <summary>
 	/// Implied winning chance from the win rate alone, normalised so all runners sum to 1.
 	/// </summary>
-	double probabilityForFristPlace0;
+	double probabilityForFirstPlace0;
 
 	/// <summary>
 	/// Stays 0 for the shortest-priced runner; every other runner is fitted in the range -6 to 0.
 	/// </summary>
-	double expectationForRalativeSpeed;
+	double expectationForRelativeSpeed;
 
 	/// <summary>
 	/// Holds a count of simulated wins until DoSimulation divides it by the race number; it is a
 	/// fraction only after that.
 	/// </summary>
-	double probabiltiyForFirstPlace;
+	double probabilityForFirstPlace;
 	double probabilityForSecondPlace;
 	double probabilityForThirdPlace;
 	#endregion
@@ -52,22 +52,22 @@ public class Horse
 
 	public double ProbabilityForFirstPlace0
 	{
-		get { return probabilityForFristPlace0; }
-		set { probabilityForFristPlace0 = value; }
+		get { return probabilityForFirstPlace0; }
+		set { probabilityForFirstPlace0 = value; }
 
 	}
 
-	public double ExpectationForRalativeSpeed
+	public double ExpectationForRelativeSpeed
 	{
-		get { return expectationForRalativeSpeed; }
+		get { return expectationForRelativeSpeed; }
 
-		set { expectationForRalativeSpeed = value; }
+		set { expectationForRelativeSpeed = value; }
 	}
 
-	public double ProbabiltiyForFirstPlace
+	public double ProbabilityForFirstPlace
 	{
-		get { return probabiltiyForFirstPlace; }
-		set { probabiltiyForFirstPlace = value; }
+		get { return probabilityForFirstPlace; }
+		set { probabilityForFirstPlace = value; }
 	}
 
 	public double ProbabilityForSecondPlace

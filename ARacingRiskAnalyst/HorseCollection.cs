@@ -76,7 +76,7 @@ public class HorseCollection : SortedList<double, Horse>
 			{
 				// Non-favourites start at the bottom of the search range; the favourite stays at
 				// 0.
-				horse.ExpectationForRalativeSpeed = -6;
+				horse.ExpectationForRelativeSpeed = -6;
 			}
 			horse.ProbabilityForFirstPlace0 = 1 / horse.PaybackRateForWin / denominatorOfWinningProbability;
 		}
@@ -96,7 +96,7 @@ public class HorseCollection : SortedList<double, Horse>
 			Horse horse = this.Values[i];
 
 			// Scales speeds by 0.4 plus 0.02 per rank, e.g. the third runner uses 0.44.
-			horse.ExpectationForRalativeSpeed *= 0.4 + i * 0.02;
+			horse.ExpectationForRelativeSpeed *= 0.4 + i * 0.02;
 		}
 
 		expectationForCombinedBuyOfWin = new double[this.Count];
@@ -109,7 +109,7 @@ public class HorseCollection : SortedList<double, Horse>
 			int count = randomVector.Count;
 
 			// The random list is ordered by speed ascending, so the last entry is the winner.
-			randomVector.Values[count - 1].ProbabiltiyForFirstPlace += 1;
+			randomVector.Values[count - 1].ProbabilityForFirstPlace += 1;
 			randomVector.Values[count - 2].ProbabilityForSecondPlace += 1;
 			randomVector.Values[count - 3].ProbabilityForThirdPlace += 1;
 
@@ -119,7 +119,7 @@ public class HorseCollection : SortedList<double, Horse>
 
 		for (int i = 0; i < this.Count; i++)
 		{
-			this.Values[i].ProbabiltiyForFirstPlace /= sampleVectorNumber;
+			this.Values[i].ProbabilityForFirstPlace /= sampleVectorNumber;
 			this.Values[i].ProbabilityForSecondPlace /= sampleVectorNumber;
 			this.Values[i].ProbabilityForThirdPlace /= sampleVectorNumber;
 		}
@@ -180,7 +180,7 @@ public class HorseCollection : SortedList<double, Horse>
 		{
 			Horse horse = this.Values[i];
 
-			double speed = horse.ExpectationForRalativeSpeed + normalDistribution.GenerateRandom();
+			double speed = horse.ExpectationForRelativeSpeed + normalDistribution.GenerateRandom();
 
 			while (randomVector.ContainsKey(speed))
 			{
@@ -218,7 +218,7 @@ public class HorseCollection : SortedList<double, Horse>
 		{
 			double diff = 0;
 
-			horse.ExpectationForRalativeSpeed = speed;
+			horse.ExpectationForRelativeSpeed = speed;
 
 			for (int i = 0; i < this.Count; i++)
 			{
@@ -237,7 +237,7 @@ public class HorseCollection : SortedList<double, Horse>
 			}
 		}
 
-		horse.ExpectationForRalativeSpeed = adjustedSpeed;
+		horse.ExpectationForRelativeSpeed = adjustedSpeed;
 		return diffMin;
 	}
 
@@ -251,8 +251,8 @@ public class HorseCollection : SortedList<double, Horse>
 
 		if (horse != horse0)
 		{
-			probOfFirst *= normalDistribution.ProbabilityOfFaster(horse.ExpectationForRalativeSpeed,
-				horse0.ExpectationForRalativeSpeed, 1);
+			probOfFirst *= normalDistribution.ProbabilityOfFaster(horse.ExpectationForRelativeSpeed,
+				horse0.ExpectationForRelativeSpeed, 1);
 		}
 		else
 		{

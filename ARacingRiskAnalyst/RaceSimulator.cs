@@ -89,7 +89,7 @@ public partial class RaceSimulator : Form
 
 				textBoxOutput.AppendText("PR:\t" + horse.PaybackRateForWin
 					 + "\tID:\t" + horse.ID
-					 + "\tRS:\t" + Math.Round(horse.ExpectationForRalativeSpeed, 4) + "\r\n"
+					 + "\tRS:\t" + Math.Round(horse.ExpectationForRelativeSpeed, 4) + "\r\n"
 						);
 
 			}
@@ -102,12 +102,12 @@ public partial class RaceSimulator : Form
 
 				string ID = horse.ID;
 				double P0 = Math.Round(horse.ProbabilityForFirstPlace0, 4);
-				double P = Math.Round(horse.ProbabiltiyForFirstPlace, 4);
+				double P = Math.Round(horse.ProbabilityForFirstPlace, 4);
 
 				// E and E0 are not printed; S is printed under the heading that calls it E.
 				double E = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace0 - 1 * (1 - horse.ProbabilityForFirstPlace0),
 					4);
-				double E0 = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabiltiyForFirstPlace - 1 * (1 - horse.ProbabiltiyForFirstPlace),
+				double E0 = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace - 1 * (1 - horse.ProbabilityForFirstPlace),
 					4);
 
 				// S = (rate-1)*P - (1-P), the rate paying back the stake. For rate 4 and P 0.25 this

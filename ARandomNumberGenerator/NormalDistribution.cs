@@ -192,7 +192,7 @@ namespace ARandomNumberGenerator
             }
 
             double value = 0;
-            SortedList<double, double> list = InitPropabilityOfFasterList();
+            SortedList<double, double> list = InitProbabilityOfFasterList();
             for (int i = 0; i < list.Count - 1; i++)
             {
                 if (list.Keys[i] <= d && d <= list.Keys[i + 1])
@@ -208,7 +208,7 @@ namespace ARandomNumberGenerator
 
         bool initiated = false;
         SortedList<double, double> probabilityOfFasterList;
-        private SortedList<double, double> InitPropabilityOfFasterList()
+        private SortedList<double, double> InitProbabilityOfFasterList()
         {
             // The table is parsed once per instance and then reused from the cached list.
             if (initiated)

@@ -24,10 +24,10 @@ public class HorseCollectionTests
 
 		horseCollection.DoSimulation(100);
 
-		Assert.Equal(0, horseCollection.Values[0].ExpectationForRalativeSpeed);
+		Assert.Equal(0, horseCollection.Values[0].ExpectationForRelativeSpeed);
 		for (int i = 1; i < horseCollection.Count; i++)
 		{
-			Assert.True(horseCollection.Values[i].ExpectationForRalativeSpeed < horseCollection.Values[i - 1].ExpectationForRalativeSpeed);
+			Assert.True(horseCollection.Values[i].ExpectationForRelativeSpeed < horseCollection.Values[i - 1].ExpectationForRelativeSpeed);
 		}
 	}
 
@@ -41,7 +41,7 @@ public class HorseCollectionTests
 		double sum = 0;
 		foreach (Horse horse in horseCollection.Values)
 		{
-			sum += horse.ProbabiltiyForFirstPlace;
+			sum += horse.ProbabilityForFirstPlace;
 		}
 		Assert.Equal(1, sum, 9);
 	}
