@@ -16,7 +16,7 @@ static class Program
 	[STAThread]
 	static void Main()
 	{
-		// Set before the form is created because Form1_Load appends it to the title.
+		// Set before the form is created because RaceSimulator_Load appends it to the title.
 		version = "Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version ;
 
 		Application.EnableVisualStyles();

@@ -116,7 +116,7 @@ namespace ARacingRiskAnalyst
 			this.Name = "RaceSimulator";
 			this.Text = "A Racing Risk Analyst ";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.RaceSimulator_Load);
 			this.panelHorses.ResumeLayout(false);
 			this.panelHorses.PerformLayout();
 			this.ResumeLayout(false);

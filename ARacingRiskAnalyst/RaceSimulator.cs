@@ -216,15 +216,12 @@ public partial class RaceSimulator : Form
 		{
 			MessageBox.Show("Error:\r\nIncorrect Input\r\nPlease try again", "Warning!");
 		}
-
-
-		#endregion
 	}
 
 	/// <summary>
 	/// Layout is suspended while 72 controls are added so the panel lays out once.
 	/// </summary>
-	private void Form1_Load(object sender, EventArgs e)
+	private void RaceSimulator_Load(object sender, EventArgs e)
 	{
 		this.Text += Program.Version;
 
@@ -286,6 +283,6 @@ public partial class RaceSimulator : Form
 
 		textBoxOutput.Clear();
 	}
-
+	#endregion
 }
 }
