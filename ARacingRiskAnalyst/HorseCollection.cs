@@ -224,9 +224,7 @@ public class HorseCollection : SortedList<double, Horse>
 			{
 				Horse horse2 = this.Values[i];
 
-				double diff2 = Math.Abs(CalcFirstPlaceProbability(horse2) - horse2.ProbabilityForFirstPlace0);
-
-				diff +=  diff2;
+				diff += Math.Abs(CalcFirstPlaceProbability(horse2) - horse2.ProbabilityForFirstPlace0);
 
 			}
 

@@ -104,12 +104,6 @@ public partial class RaceSimulator : Form
 				double P0 = Math.Round(horse.ProbabilityForFirstPlace0, 4);
 				double P = Math.Round(horse.ProbabilityForFirstPlace, 4);
 
-				// E and E0 are not printed; S is printed under the heading that calls it E.
-				double E = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace0 - 1 * (1 - horse.ProbabilityForFirstPlace0),
-					4);
-				double E0 = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace - 1 * (1 - horse.ProbabilityForFirstPlace),
-					4);
-
 				// S = (rate-1)*P - (1-P), the rate paying back the stake. For rate 4 and P 0.25 this
 				// gives 0.75 - 0.75 = 0.
 				double S = Math.Round((horse.PaybackRateForWin - 1) * horse.ProbabilityForFirstPlace0  - 1 * (1 - horse.ProbabilityForFirstPlace0),
@@ -141,7 +135,7 @@ public partial class RaceSimulator : Form
 				}
 				prob = (Math.Round(1 - dProb, 4)) * 100;
 
-				double exp = Math.Round((double)horseCollection.ExpectationForCombinedBuyOfWin[n] / sampleVectorNumber, 4);
+				double exp = Math.Round(horseCollection.ExpectationForCombinedBuyOfWin[n] / sampleVectorNumber, 4);
 
 				string str = string.Format("Combine First {0}:\tP(At Least One Win):\t{1}\t%\tE:\t{2}\r\n",
 					n + 1, prob, exp);
@@ -201,7 +195,7 @@ public partial class RaceSimulator : Form
 
 				prob = (Math.Round(1 - dProb, 4)) * 100;
 
-				double exp = Math.Round((double)horseCollection.ExpectationForCombinedBuyOfPlace[n] / sampleVectorNumber, 4);
+				double exp = Math.Round(horseCollection.ExpectationForCombinedBuyOfPlace[n] / sampleVectorNumber, 4);
 
 				string str = string.Format("Combine First {0}:\tP(At Least One Place):\t{1}\t%\tE:\t{2}\r\n",
 					n + 1, prob, exp);
